@@ -134,6 +134,7 @@ static void put_utf8(const uint16_t *s)
             putchar((int)c);
             continue;
         }
+        /* The lead byte: as many high bits set as the bytes in all, then the code point's top bits. */
         int more = c < 0x800 ? 1 : c < 0x10000 ? 2 : 3;
         putchar((int)(((0xFF80 >> more) & 0xFF) | c >> 6 * more));
         while (more-- > 0)
