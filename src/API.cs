@@ -17,7 +17,7 @@ namespace Sputnik
         /// go out as UTF-16.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "MessageBox", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        public static extern int MessageBox(int Param0, string Param1, string Param2, int Param3);
+        public static extern int MessageBox(int hWnd, string lpText, string lpCaption, int uType);
         public override string Name
         {
             get { return "w_messagebox"; }
@@ -53,7 +53,7 @@ namespace Sputnik
     public class DLLImport_MapVirtualKey : SPKDLLImport
     {
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "MapVirtualKey")]
-        public static extern uint MapVirtualKey(uint Param0, uint Param1);
+        public static extern uint MapVirtualKey(uint uCode, uint uMapType);
         public override string Name
         {
             get { return "w_mapvirtualkey"; }
@@ -70,7 +70,7 @@ namespace Sputnik
     public class DLLImport_keybd_event : SPKDLLImport
     {
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "keybd_event")]
-        public static extern void keybd_event(sbyte Param0, sbyte Param1, uint Param2, int Param3);
+        public static extern void keybd_event(sbyte bVk, sbyte bScan, uint dwFlags, int dwExtraInfo);
         public override string Name
         {
             get { return "w_keybd_event"; }
@@ -86,7 +86,7 @@ namespace Sputnik
     public class DLLImport_VkKeyScan : SPKDLLImport
     {
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "VkKeyScan")]
-        public static extern short VkKeyScan(short Param0);
+        public static extern short VkKeyScan(short ch);
         public override string Name
         {
             get { return "w_vkkeyscan"; }
@@ -105,7 +105,7 @@ namespace Sputnik
     public class DLLImport_SendInput : SPKDLLImport
     {
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "SendInput")]
-        public static extern uint SendInput(uint Param0, IntPtr Param1, int Param2);
+        public static extern uint SendInput(uint cInputs, IntPtr pInputs, int cbSize);
         public override string Name
         {
             get { return "w_sendinput"; }
@@ -124,7 +124,7 @@ namespace Sputnik
     public class DLLImport_GetAsyncKeyState : SPKDLLImport
     {
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "GetAsyncKeyState")]
-        public static extern short GetAsyncKeyState(uint Param0);
+        public static extern short GetAsyncKeyState(uint vKey);
         public override string Name
         {
             get { return "w_getasynckeystate"; }
@@ -142,7 +142,7 @@ namespace Sputnik
     public class DLLImport_GetKeyState : SPKDLLImport
     {
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "GetKeyState")]
-        public static extern short GetKeyState(uint Param0);
+        public static extern short GetKeyState(uint nVirtKey);
         public override string Name
         {
             get { return "w_getkeystate"; }
